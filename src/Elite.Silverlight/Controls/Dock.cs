@@ -1,0 +1,10 @@
+namespace Elite.Silverlight.Controls
+{
+	public enum Dock
+	{
+		Left,
+		Top,
+		Right,
+		Bottom
+	}
+}

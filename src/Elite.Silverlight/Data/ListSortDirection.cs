@@ -1,0 +1,8 @@
+namespace Elite.Silverlight.Data
+{
+	public enum ListSortDirection
+	{
+		Ascending,
+		Descending
+	}
+}

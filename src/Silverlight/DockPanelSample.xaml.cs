@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Elite.Silverlight.Utilities;
+using Elite.Silverlight.Controls;
 
 namespace Silverlight
 {
@@ -14,17 +14,13 @@ namespace Silverlight
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            Elite.Silverlight.Controls.Dock dock1 = Elite.Silverlight.Controls.DockPanel.GetDock(rect2);
-            Elite.Silverlight.Controls.DockPanel.SetDock(rect2, dock1 == Elite.Silverlight.Controls.Dock.Top ? Elite.Silverlight.Controls.Dock.Bottom : Elite.Silverlight.Controls.Dock.Top);
+            DockPanel.SetDock(rect2, DockPanel.GetDock(rect2) == Dock.Top ? Dock.Bottom : Dock.Top);
 
-            Elite.Silverlight.Controls.Dock dock2 = Elite.Silverlight.Controls.DockPanel.GetDock(rect3);
-            Elite.Silverlight.Controls.DockPanel.SetDock(rect3, dock2 == Elite.Silverlight.Controls.Dock.Top ? Elite.Silverlight.Controls.Dock.Bottom : Elite.Silverlight.Controls.Dock.Top);
+            DockPanel.SetDock(rect3, DockPanel.GetDock(rect3) == Dock.Top ? Dock.Bottom : Dock.Top);
 
-            Elite.Silverlight.Controls.Dock dock3 = Elite.Silverlight.Controls.DockPanel.GetDock(rect1);
-            Elite.Silverlight.Controls.DockPanel.SetDock(rect1, dock3 == Elite.Silverlight.Controls.Dock.Left ? Elite.Silverlight.Controls.Dock.Right : Elite.Silverlight.Controls.Dock.Left);
+            DockPanel.SetDock(rect1, DockPanel.GetDock(rect1) == Dock.Left ? Dock.Right : Dock.Left);
 
-            Elite.Silverlight.Controls.Dock dock4 = Elite.Silverlight.Controls.DockPanel.GetDock(fillGrid);
-            Elite.Silverlight.Controls.DockPanel.SetDock(fillGrid, dock4 == Elite.Silverlight.Controls.Dock.Left ? Elite.Silverlight.Controls.Dock.Right : Elite.Silverlight.Controls.Dock.Left);
+            DockPanel.SetDock(fillGrid, DockPanel.GetDock(fillGrid) == Dock.Left ? Dock.Right : Dock.Left);
         }
     }
 }

@@ -27,11 +27,11 @@ namespace Silverlight
 
         private void sort_Checked(object sender, RoutedEventArgs e)
         {
-            Elite.Silverlight.Data.CollectionViewSource view = Resources["rssView"] as Elite.Silverlight.Data.CollectionViewSource;
+            CollectionViewSource view = Resources["rssView"] as CollectionViewSource;
             if (view != null)
             {
-                Elite.Silverlight.Data.SortDescription sort = view.SortDescriptions[0];
-                sort.Direction = (sender == sortAscending) ? Elite.Silverlight.Data.ListSortDirection.Ascending : Elite.Silverlight.Data.ListSortDirection.Descending;
+                SortDescription sort = view.SortDescriptions[0];
+                sort.Direction = (sender == sortAscending) ? ListSortDirection.Ascending : ListSortDirection.Descending;
 
                 view.Refresh();
             }

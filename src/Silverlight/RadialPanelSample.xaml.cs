@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.Windows.Media;
+using Elite.Silverlight.Controls;
 
 namespace Silverlight
 {
@@ -18,11 +19,11 @@ namespace Silverlight
                 var shape = new Ellipse() { Width = 20, Height = 20, 
                                             Fill = new SolidColorBrush(Colors.Magenta),
                                             Stroke = new SolidColorBrush(Colors.Black) };
-                Elite.Silverlight.Controls.RadialPanel.SetAngle(shape, angle);
-                Elite.Silverlight.Controls.RadialPanel.SetDistance(shape, dist);
+                RadialPanel.SetAngle(shape, angle);
+                RadialPanel.SetDistance(shape, dist);
 
                 panel.Children.Add(shape);
-                angle += 15;
+                angle += sStep.Value;
                 dist += sDistance.Value;
             }
         }
@@ -33,8 +34,8 @@ namespace Silverlight
             double dist = 0;
             foreach(var shape in panel.Children)
             {
-                Elite.Silverlight.Controls.RadialPanel.SetAngle(shape, angle);
-                Elite.Silverlight.Controls.RadialPanel.SetDistance(shape, dist);
+                RadialPanel.SetAngle(shape, angle);
+                RadialPanel.SetDistance(shape, dist);
                 angle += sStep.Value;
                 dist += sDistance.Value;
             }
